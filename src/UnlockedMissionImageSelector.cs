@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// Swaps each mission's locked picture for its unlocked one when the matching "levelNClear" pref
+/// holds the exact string "true". Index N-1 pairs with level N, so both arrays need at least four
+/// entries.
+/// </summary>
+public class UnlockedMissionImageSelector : MonoBehaviour {
+
+	public GameObject[] lockedImageGO;
+	public GameObject[] unlockedImageGO;
+
+
+
+	void Awake(){
+	
+
+
+		if(PlayerPrefs.GetString("level1Clear") == "true"){
+			lockedImageGO[0].SetActive(false);
+			unlockedImageGO[0].SetActive(true);
+			
+		}
+		if(PlayerPrefs.GetString("level2Clear") == "true"){
+			lockedImageGO[1].SetActive(false);
+			unlockedImageGO[1].SetActive(true);
+			
+		}
+		if(PlayerPrefs.GetString("level3Clear") == "true"){
+			lockedImageGO[2].SetActive(false);
+			unlockedImageGO[2].SetActive(true);
+			
+		}
+		if(PlayerPrefs.GetString("level4Clear") == "true"){
+			lockedImageGO[3].SetActive(false);
+			unlockedImageGO[3].SetActive(true);
+			
+		}
+	
+
+	}
+
+
+	// Use this for initialization
+	void Start () {
+
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
