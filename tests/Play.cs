@@ -16,6 +16,23 @@ public abstract class Play : IDisposable {
 		File.Delete(PlayerPrefs.path);
 	}
 
+	// Registers the example's build list, loads the scene and runs its first frame.
+	protected static void Load(string scene) {
+		Scenes.Register();
+		Application.LoadLevel(scene);
+		Host.Run(2 * Host.FrameTime);
+	}
+
+	// GameObject.Find finds active objects only.
+	protected static bool Shown(string name) {
+		return GameObject.Find(name) != null;
+	}
+
+	protected static void Press(KeyCode key) {
+		Host.ReleaseKey(key);
+		Host.Frame();
+	}
+
 	protected static GameObject Make(string name, float x = 0f, float z = 0f) {
 		var go = new GameObject(name);
 		go.transform.position = new Vector3(x, 0f, z);
