@@ -126,6 +126,7 @@ public class GameController_TLC : MonoBehaviour
         {
             Invoke("PlayerWeaponsActivate", 2f);
         }
+        Invoke("AciveAfter2Secs", 2f);
         enemyKillCounter = 0;
 		areaCleared = false;
 		distanceText.SetActive (false);
@@ -156,7 +157,7 @@ public class GameController_TLC : MonoBehaviour
 
         if (!PlayerPrefs.HasKey("FirstTimeInstall"))
         {
-            
+            HelpGameObjectOn();
         }
         isGameOverAdsCall = false;
         isGameCompleteAdsCall = false;
@@ -205,6 +206,7 @@ public class GameController_TLC : MonoBehaviour
     }
     public void SensitivitySetting()
     {
+        sensitivityGO.SetActive(true);
     }
     public void PauseSensitivitySetting()
     {
@@ -685,6 +687,7 @@ public class GameController_TLC : MonoBehaviour
 
         if (PlayerPrefs.GetString("MusicOn") == "True")
         {
+            missionCompleteMusic.SetActive(true);
         }
         // Inside an invoked call, this only sees an Escape released in that same frame.
         if (Input.GetKeyUp (KeyCode.Escape)) {
@@ -732,6 +735,11 @@ public class GameController_TLC : MonoBehaviour
         isRadarFullScreen = !isRadarFullScreen;
         if (isRadarFullScreen)
         {
+            radarCamera.GetComponent<Camera>().rect = new Rect(0, 0, 1, 1);
+        }
+        else
+        {
+            radarCamera.GetComponent<Camera>().rect = new Rect(ViewPortXY.x, ViewPortXY.y, ViewPortWH.x, ViewPortWH.y);
         }
 	}
 
@@ -838,7 +846,7 @@ public class GameController_TLC : MonoBehaviour
 	public void LoadLevel(string name)
 	{
 		asyncvar= Application.LoadLevelAsync(name);
-		Load ();
+		StartCoroutine(Load ());
 	}
 
 	System.Collections.IEnumerator Load()

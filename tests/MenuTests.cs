@@ -193,6 +193,7 @@ public class MenuTests : Play {
 	public void TheExampleStartsTheMenuAndPlaysTheFirstMission() {
 		var output = new StringWriter();
 		var console = Console.Out;
+		Host.Reset();
 		Console.SetIn(new StringReader("PlayClicked\nwait 1\n"));
 		Console.SetOut(output);
 		try { Program.Main(); } finally { Console.SetOut(console); }

@@ -9,6 +9,7 @@ public abstract class Play : IDisposable {
 
 	protected Play() {
 		Host.Reset();
+		Scenes.Register();
 		PlayerPrefs.path = Path.GetTempFileName();
 	}
 
@@ -16,9 +17,8 @@ public abstract class Play : IDisposable {
 		File.Delete(PlayerPrefs.path);
 	}
 
-	// Registers the example's build list, loads the scene and runs its first frame.
+	// Loads the scene of the example's build list and runs its first frame.
 	protected static void Load(string scene) {
-		Scenes.Register();
 		Application.LoadLevel(scene);
 		Host.Run(2 * Host.FrameTime);
 	}
