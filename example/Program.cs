@@ -41,7 +41,7 @@ public static class Program {
 		if (Enum.TryParse(command, out KeyCode key)) {
 			Host.ReleaseKey(key);
 		} else {
-			var script = Host.Objects.SelectMany(o => o.transform.GetComponentsInChildren<MonoBehaviour>())
+			var script = Host.Objects.Where(o => o.transform.parent == null).SelectMany(o => o.transform.GetComponentsInChildren<MonoBehaviour>())
 				.FirstOrDefault(s => s.GetType().GetMethod(command, Type.EmptyTypes) != null);
 			if (script == null) {
 				Console.WriteLine("  no script in the scene has " + command);
