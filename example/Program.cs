@@ -8,7 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 public static class Program {
@@ -22,11 +21,12 @@ public static class Program {
 		Report(new Dictionary<GameObject, bool>(), 0);
 		string line;
 		while (!Host.HasQuit && (line = Console.ReadLine()) != null) {
-			if (line.Trim() == "") continue;
+			var command = line.Trim();
+			if (command == "") continue;
 			var before = Host.Objects.ToDictionary(o => o, o => o.activeInHierarchy);
 			int logged = Host.Log.Count;
-			Console.WriteLine("> " + line.Trim());
-			Run(line.Trim());
+			Console.WriteLine("> " + command);
+			Run(command);
 			Report(before, logged);
 		}
 		// Unity writes PlayerPrefs when the player ends.
@@ -47,11 +47,7 @@ public static class Program {
 				Console.WriteLine("  no script in the scene has " + command);
 				return;
 			}
-			try {
-				script.GetType().GetMethod(command, Type.EmptyTypes).Invoke(script, null);
-			} catch (TargetInvocationException e) {
-				Console.WriteLine("  " + e.InnerException.GetType().Name + ": " + e.InnerException.Message);
-			}
+			Host.Send(script, command);
 		}
 		Host.Frame();
 	}

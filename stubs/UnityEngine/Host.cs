@@ -122,8 +122,9 @@ namespace UnityEngine {
 			}
 		}
 
-		// Calls the named method, private ones too. An exception is logged and the frame goes on.
-		internal static void Send(Behaviour target, string method) {
+		// Calls the named method, private ones too, as the engine and a scene's buttons do. An
+		// exception is logged and the frame goes on.
+		public static void Send(Behaviour target, string method) {
 			var key = (target.GetType(), method);
 			if (!methods.TryGetValue(key, out var found)) {
 				for (var type = key.Item1; found == null && type != null; type = type.BaseType)
