@@ -231,10 +231,10 @@ public class GameController_TLC : MonoBehaviour
         }
 
         // This runs every frame in every input mode, so anything that activates one of these
-        // objects is undone on the next frame.
+        // objects is undone on the next frame. Empty slots are skipped, as in Start.
         for (int i = 0; i < OfftheseThings.Length; i++)
         {
-            if (OfftheseThings[i].activeInHierarchy)
+            if (OfftheseThings[i] && OfftheseThings[i].activeInHierarchy)
             {
                 OfftheseThings[i].SetActive(false);
             }
@@ -525,7 +525,9 @@ public class GameController_TLC : MonoBehaviour
 
 	public void RestartClicked ()
 	{
-		// Reloads the current scene by index, which resets the whole mission.
+		// Reloads the current scene by index, which resets the whole mission. A restart from the
+		// pause panel also ends the pause's slow time.
+		Time.timeScale = 1f;
 		Application.LoadLevel (Application.loadedLevel);
 		
 		if (PlayerPrefs.GetString("AdsFree") == "False" && Application.platform == RuntimePlatform.Android)

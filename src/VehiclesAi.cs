@@ -67,6 +67,9 @@ public class VehiclesAi : MonoBehaviour {
 			transform.eulerAngles = new Vector3(0.0f,transform.eulerAngles.y,0.0f);
 		}
 
+		// Until a destination is picked, and always for a static enemy, there is nowhere to drive.
+		if(currentDest == null) return;
+
 		// getInDestSelection stops the next pick from being scheduled again on every frame while
 		// inside the radius. Random.Range with ints excludes the max, so a delay range of 2..5
 		// waits 2 to 4 seconds.

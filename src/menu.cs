@@ -304,7 +304,6 @@ public class menu : MonoBehaviour {
 		// Only opens the store when settings are closed. Otherwise the press just closes the
 		// settings panel.
 		if(settingAreOn == false){
-			clickSound();
 			FadeInGO.SetActive(true);
 			Invoke("LoadNextLevel",1.0f );
 

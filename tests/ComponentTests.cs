@@ -34,6 +34,13 @@ public class ComponentTests : Play {
 		GameController_TLC.areaCleared = true;
 		Host.Frame();
 		Assert.True(effect.activeSelf);
+
+		// With the last target gone too, the arrow still shows the final destination's effect.
+		Object.Destroy(arrow.totalTargetPlaces[1]);
+		Host.Frame();
+		effect.SetActive(false);
+		Host.Frame();
+		Assert.True(effect.activeSelf);
 	}
 
 	[Fact]
@@ -48,6 +55,9 @@ public class ComponentTests : Play {
 			ai.patrolspeed = 10f;
 			ai.patrolPointLeastDelay = 2;
 			ai.patrolPointMostDelay = 3;
+			var guard = Make("guard", z: 10f);
+			guard.AddComponent<NavMeshAgent>();
+			guard.AddComponent<VehiclesAi>().isStaticEnemy = true;
 		});
 		Host.Run(2.5f);
 		var first = System.Array.Find(stops, s => Vector3.Distance(s.transform.position, vehicle.transform.position) <= 3f);
@@ -60,6 +70,8 @@ public class ComponentTests : Play {
 		for (int i = 0; i < 40 && Vector3.Distance(first.transform.position, vehicle.transform.position) <= 3f; i++) Host.Run(1f);
 		Host.Run(4f);
 		Assert.True(Vector3.Distance(first == stops[0] ? stops[1].transform.position : stops[0].transform.position, vehicle.transform.position) <= 3f);
+		Assert.Equal(new Vector3(0f, 0f, 10f), GameObject.Find("guard").transform.position);
+		Assert.DoesNotContain(Host.Log, line => line.Contains("Exception"));
 	}
 
 	[Fact]

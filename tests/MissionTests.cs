@@ -24,7 +24,7 @@ public class MissionTests : Play {
 		GameController_TLC.isMCleared = true;
 		GameController_TLC.isPlayerHealthEnded = true;
 		PlayerPrefs.SetString("MusicOn", "True");
-		Mission("Level_TLC_2");
+		Mission("Level_TLC_2").OfftheseThings[1] = null;
 		Assert.Equal(0, GameController_TLC.enemyKillCounter);
 		Assert.False(GameController_TLC.areaCleared || GameController_TLC.isMFailed || GameController_TLC.isMCleared || GameController_TLC.isPlayerHealthEnded);
 		Assert.False(Shown("ArrowHead") || Shown("ArrowHead1") || Shown("ArrowHead2") || Shown("distanceText"));
@@ -131,9 +131,12 @@ public class MissionTests : Play {
 
 	[Fact]
 	public void RestartMainMenuAndNextLoadTheirScenes() {
-		Mission("Level_TLC_2").RestartClicked();
+		Mission("Level_TLC_2");
+		Press(KeyCode.Escape);
+		GameObject.Find("GameController_TLC").GetComponent<GameController_TLC>().RestartClicked();
 		Host.Frame();
 		Assert.Equal("Level_TLC_2", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(2, Host.Log.FindAll(line => line == "Loaded Level_TLC_2").Count);
 
 		GameObject.Find("GameController_TLC").GetComponent<GameController_TLC>().MainMenuClicked();
