@@ -229,10 +229,10 @@ public class ComponentTests : Play {
 	}
 
 	[Fact]
-	public void HfhhfMovesForwardAlongItsOwnAxis() {
+	public void MoveForwardMovesAlongItsOwnAxis() {
 		Transform mover = null;
 		Host.Build(() => {
-			mover = Make("mover").AddComponent<hfhhf>().transform;
+			mover = Make("mover").AddComponent<MoveForward>().transform;
 			mover.eulerAngles = new Vector3(0f, 90f, 0f);
 		});
 		Host.Run(1f);
