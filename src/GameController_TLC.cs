@@ -851,7 +851,7 @@ public class GameController_TLC : MonoBehaviour
 		StartCoroutine(Load ());
 	}
 
-	System.Collections.IEnumerator Load()
+	IEnumerator Load()
 	{
 		yield return asyncvar;
 	}

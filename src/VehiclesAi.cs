@@ -93,7 +93,7 @@ public class VehiclesAi : MonoBehaviour {
 	void SelectFirstDest(){
 		
 		// The same point can be picked twice in a row, and then the agent just waits again.
-		currentDest = AllDestinations[UnityEngine.Random.Range(0,AllDestinations.Length)];
+		currentDest = AllDestinations[Random.Range(0,AllDestinations.Length)];
 		
 		getInDestSelection = true;
 	}

@@ -7,7 +7,7 @@ public class deleteFakeEnemy : MonoBehaviour {
 
 	void Awake () {
 
-		Destroy(myFake.gameObject);	
+		Destroy(myFake);	
 	}
 
 	void Start () {

@@ -28,6 +28,6 @@ public class deleteme : MonoBehaviour {
 
 	void OnGUI(){
 
-		GUI.Label(new Rect(Screen.width*0.45f,Screen.height*0.24f,Screen.width*0.3f,Screen.height*0.3f),string.Empty+score);
+		GUI.Label(new Rect(Screen.width*0.45f,Screen.height*0.24f,Screen.width*0.3f,Screen.height*0.3f),score.ToString());
 	}
 }
